@@ -129,43 +129,6 @@ public class PlayerController : MonoBehaviour
         PlayerPrefs.GetFloat("MiniMeUpgradesSave", MiniMeupgrades);
 
        
-        //for icon activation
-        if (PlayerPrefs.HasKey("Icon1"))
-        {
-            _Icon1 = (PlayerPrefs.GetInt("Icon1") == 1) ? true : false;
-        }
-        if (PlayerPrefs.HasKey("Icon2"))
-        {
-            _Icon2 = (PlayerPrefs.GetInt("Icon2") == 1) ? true : false;
-        }
-        if (PlayerPrefs.HasKey("Icon3"))
-        {
-            _Icon3 = (PlayerPrefs.GetInt("Icon3") == 1) ? true : false;
-        }
-        if (PlayerPrefs.HasKey("Icon4"))
-        {
-            _Icon4 = (PlayerPrefs.GetInt("Icon4") == 1) ? true : false;
-        }
-        if (PlayerPrefs.HasKey("Icon5"))
-        {
-            _Icon5 = (PlayerPrefs.GetInt("Icon5") == 1) ? true : false;
-        }
-        if (PlayerPrefs.HasKey("Icon6"))
-        {
-            _Icon6 = (PlayerPrefs.GetInt("Icon6") == 1) ? true : false;
-        }
-        if (PlayerPrefs.HasKey("Icon7"))
-        {
-            _Icon7 = (PlayerPrefs.GetInt("Icon7") == 1) ? true : false;
-        }
-        if (PlayerPrefs.HasKey("Icon8"))
-        {
-            _Icon8 = (PlayerPrefs.GetInt("Icon8") == 1) ? true : false;
-        }
-        if (PlayerPrefs.HasKey("Icon9"))
-        {
-            _Icon9 = (PlayerPrefs.GetInt("Icon9") == 1) ? true : false;
-        }
         Debug.Log(" _icons bools collected on start");
         // for icon activation buying
         PlayerPrefs.GetFloat("Icon1Purchase", Icon1);
@@ -1142,6 +1105,43 @@ public class PlayerController : MonoBehaviour
 
     public void ChangeIcon()
     {
+        //for icon activation
+        if (PlayerPrefs.HasKey("Icon1"))
+        {
+            _Icon1 = (PlayerPrefs.GetInt("Icon1") == 1) ? true : false;
+        }
+        if (PlayerPrefs.HasKey("Icon2"))
+        {
+            _Icon2 = (PlayerPrefs.GetInt("Icon2") == 1) ? true : false;
+        }
+        if (PlayerPrefs.HasKey("Icon3"))
+        {
+            _Icon3 = (PlayerPrefs.GetInt("Icon3") == 1) ? true : false;
+        }
+        if (PlayerPrefs.HasKey("Icon4"))
+        {
+            _Icon4 = (PlayerPrefs.GetInt("Icon4") == 1) ? true : false;
+        }
+        if (PlayerPrefs.HasKey("Icon5"))
+        {
+            _Icon5 = (PlayerPrefs.GetInt("Icon5") == 1) ? true : false;
+        }
+        if (PlayerPrefs.HasKey("Icon6"))
+        {
+            _Icon6 = (PlayerPrefs.GetInt("Icon6") == 1) ? true : false;
+        }
+        if (PlayerPrefs.HasKey("Icon7"))
+        {
+            _Icon7 = (PlayerPrefs.GetInt("Icon7") == 1) ? true : false;
+        }
+        if (PlayerPrefs.HasKey("Icon8"))
+        {
+            _Icon8 = (PlayerPrefs.GetInt("Icon8") == 1) ? true : false;
+        }
+        if (PlayerPrefs.HasKey("Icon9"))
+        {
+            _Icon9 = (PlayerPrefs.GetInt("Icon9") == 1) ? true : false;
+        }
         PlayerPrefs.GetFloat("Icon1Purchase", Icon1);
         PlayerPrefs.GetFloat("Icon2Purchase", Icon2);
         PlayerPrefs.GetFloat("Icon3Purchase", Icon3);
