@@ -151,7 +151,7 @@ public class PlayerController : MonoBehaviour
         float MoveHorizontal = Input.GetAxisRaw("Horizontal")* Time.deltaTime * speed;
         float moveVertical = Input.GetAxisRaw("Vertical")* Time.deltaTime * speed;
   
-        Vector2 position = rb.position + Vector2.right * MoveHorizontal * moveVertical;
+        Vector2 position = rb.position + new Vector2(MoveHorizontal, moveVertical);
 
             position.x = Mathf.Clamp(position.x, -MapWidth, MapWidth);
             position.y = Mathf.Clamp(position.y, -MinLength, MaxLength);
