@@ -215,10 +215,9 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         float level = 1f;
-        public bool isPlaying { get; private set; }
         public float volume { get => level; set => level = Mathf.Clamp01(value); }
-        public void Play() => isPlaying = true;
-        public void Pause() => isPlaying = false;
+        public void Play() { }
+        public void Pause() { }
     }
 
     public class Rigidbody : Component { }
@@ -257,7 +256,6 @@ namespace UnityEngine
     {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
-        public static Vector2 right => new Vector2(1f, 0f);
         public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
         public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0f);
