@@ -29,6 +29,21 @@ public class RuleTests
     }
 
     [Fact]
+    public void EachUpgradeLevelIsShortAgainstItsOwnPrice()
+    {
+        var game = Game.Load("Menu", () => PlayerPrefs.SetFloat("Lockets", 50f));
+        var shop = Game.Get<Shop>("Shop");
+        game.ShowUpgradescreen();
+        shop.UpgradeBigme();
+        shop.UpgradeBigme();
+        Assert.True(Game.Open("IAPMenu"));
+        Assert.Equal(30f, game.Lockets);
+        Assert.Equal("40", Game.Text("Bigmeprice"));
+        Assert.False(Game.Open("BigmeStar2"));
+        Assert.Equal(6f, Game.Get<PlayerController>("Player").BigMeSec);
+    }
+
+    [Fact]
     public void EachUpgradeClimbsToMaxAndLengthensItsPowerUp()
     {
         var game = Game.Load("Menu", () => PlayerPrefs.SetFloat("Lockets", 1200f));

@@ -488,7 +488,7 @@ public class Shop : MonoBehaviour {
     {
         if (MiniMeupgrades >= 5)
             return;
-        else if (_gamemanager.Lockets < MiniUpPrice[0])
+        else if (_gamemanager.Lockets < MiniUpPrice[(int)MiniMeupgrades - 1])
         {
             _gamemanager.ShowIAP();
             Debug.Log("not enough to upgrade");
@@ -579,7 +579,7 @@ public class Shop : MonoBehaviour {
             return;
         else
         {
-            if (_gamemanager.Lockets < BigUpPrice[0])
+            if (_gamemanager.Lockets < BigUpPrice[(int)BigMeupgrades - 1])
             {
                 _gamemanager.ShowIAP();
                 Debug.Log("not enough to upgrade bigme");
@@ -678,7 +678,7 @@ public class Shop : MonoBehaviour {
             return;
         else
         {
-            if (_gamemanager.Lockets < GunUpPrice[0])
+            if (_gamemanager.Lockets < GunUpPrice[(int)GunMeupgrades - 1])
             {
                 _gamemanager.ShowIAP();
                 Debug.Log("not enough to upgrade Gunme");
@@ -747,7 +747,7 @@ public class Shop : MonoBehaviour {
             return;
         else
         {
-            if (_gamemanager.Lockets < BlockbreakUpPrice[0])
+            if (_gamemanager.Lockets < BlockbreakUpPrice[(int)BlockBreakupgrades - 1])
             {
                 _gamemanager.ShowIAP();
                 Debug.Log("not enough to upgrade blockbreaker");
