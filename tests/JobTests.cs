@@ -130,7 +130,7 @@ public class JobTests
         Assert.Equal(0f, Time.timeScale);
 
         game.LifehisBought();
-        Assert.False(Game.Open("LifeMenu"));
+        Assert.False(Game.Open("LifeMenu") || Game.Open("IAPMenu"));
         Assert.Equal(5f, PlayerPrefs.GetFloat("Lockets"));
         Game.Drop("BlockLevel1");
         Game.Wait(0.5f);

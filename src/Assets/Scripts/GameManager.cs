@@ -996,7 +996,7 @@ public class GameManager : MonoBehaviour {
 			ExtraLife();
 		}
 
-		if (Lockets < 25f)
+		else if (Lockets < 25f)
 
 		{
 			IAPMenu.SetActive(true);
