@@ -6,33 +6,11 @@ using Xunit;
 public class RuleTests
 {
     [Fact]
-    public void BeingShortOfLocketsOpensTheStoreAndBuysNothing()
-    {
-        var game = Game.Load("Menu", () => PlayerPrefs.SetFloat("Lockets", 10f));
-        var shop = Game.Get<Shop>("Shop");
-        game.ShowUpgradescreen();
-        shop.UpgradeMinime();
-        shop.UpgradeBigme();
-        shop.UpgradeGunme();
-        shop.UpgradeBlockBreaker();
-        shop.BuyIcon1();
-        Assert.True(Game.Open("IAPMenu"));
-        Assert.Equal(10f, game.Lockets);
-        Assert.Equal("20", Game.Text("Bigmeprice"));
-        Assert.False(Game.Open("BigmeStar1"));
-        Assert.Equal(5f, Game.Get<PlayerController>("Player").BigMeSec);
-
-        game.CloseIAp();
-        game.LifehisBought();
-        Assert.True(Game.Open("IAPMenu"));
-        Assert.Equal(0f, game._ExtraLife);
-    }
-
-    [Fact]
-    public void EachUpgradeLevelIsShortAgainstItsOwnPrice()
+    public void BeingShortOfLocketsForTheNextLevelOrItemOpensTheStoreAndBuysNothing()
     {
         var game = Game.Load("Menu", () => PlayerPrefs.SetFloat("Lockets", 50f));
         var shop = Game.Get<Shop>("Shop");
+        var player = Game.Get<PlayerController>("Player");
         game.ShowUpgradescreen();
         shop.UpgradeBigme();
         shop.UpgradeBigme();
@@ -40,7 +18,21 @@ public class RuleTests
         Assert.Equal(30f, game.Lockets);
         Assert.Equal("40", Game.Text("Bigmeprice"));
         Assert.False(Game.Open("BigmeStar2"));
-        Assert.Equal(6f, Game.Get<PlayerController>("Player").BigMeSec);
+        Assert.Equal(6f, player.BigMeSec);
+
+        game.CloseIAp();
+        game.Addlockets(20);
+        shop.UpgradeMinime();
+        shop.UpgradeGunme();
+        shop.UpgradeBlockBreaker();
+        shop.BuyIcon1();
+        game.LifehisBought();
+        Assert.True(Game.Open("IAPMenu"));
+        Assert.Equal(10f, game.Lockets);
+        Assert.Equal(new[] { "20", "20", "20" }, new[] { Game.Text("Minimeprice"), Game.Text("Gunmeprice"), Game.Text("Blockbreakprice") });
+        Assert.Equal(new[] { 5f, 5f, 5f }, new[] { player.MiniMeSec, player.GunOnSec, player.BlockBreackerSec });
+        Assert.EndsWith("shows Player", Game.Shown());
+        Assert.Equal(0f, game._ExtraLife);
     }
 
     [Fact]
