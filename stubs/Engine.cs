@@ -19,7 +19,7 @@ namespace StandIn
         internal static readonly List<GameObject> Objects = new List<GameObject>();
         internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         internal static readonly HashSet<string> keysDown = new HashSet<string>();
-        internal static float time, frameTime = FrameSeconds;
+        internal static float time;
         internal static int frameCount;
         internal static bool inFixedStep;
         internal static string activeScene = "", pendingScene;
@@ -55,9 +55,9 @@ namespace StandIn
             if (pendingScene != null) Load();
 
             frameCount++;
-            time += frameTime * Time.timeScale;
+            time += FrameSeconds * Time.timeScale;
             Begin();
-            fixedTime += frameTime * Time.timeScale;
+            fixedTime += FrameSeconds * Time.timeScale;
             float step = Math.Max(Time.fixedDeltaTime, 0.0001f);
             while (fixedTime >= step)
             {

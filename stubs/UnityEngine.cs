@@ -317,7 +317,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float time => Engine.time;
-        public static float deltaTime => Engine.inFixedStep ? fixedDeltaTime : Engine.frameTime * timeScale;
+        public static float deltaTime => Engine.inFixedStep ? fixedDeltaTime : Engine.FrameSeconds * timeScale;
         public static float timeScale { get; set; } = 1f;
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static int frameCount => Engine.frameCount;
