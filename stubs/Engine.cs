@@ -191,12 +191,13 @@ namespace StandIn
                 body.moveTo = null;
             }
             var colliders = Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider2D>()).Where(c => c.enabled).ToArray();
+            var bodies = colliders.Select(c => c.attachedRigidbody).ToArray();
             var touching = new Dictionary<(Collider2D, Collider2D), bool>();
             for (int i = 0; i < colliders.Length; i++)
                 for (int j = i + 1; j < colliders.Length; j++)
                 {
                     Collider2D a = colliders[i], b = colliders[j];
-                    if (a.attachedRigidbody != b.attachedRigidbody && Overlap(a, b)) touching[(a, b)] = a.isTrigger || b.isTrigger;
+                    if (bodies[i] != bodies[j] && Overlap(a, b)) touching[(a, b)] = a.isTrigger || b.isTrigger;
                 }
             foreach (var pair in touching.Where(p => !contacts.ContainsKey(p.Key)).ToArray())
             {
