@@ -201,7 +201,7 @@ public class JobTests
     }
 
     [Fact]
-    public void APlayerIconIsBoughtOnceShownAndLeftForTheOriginalPlayer()
+    public void APlayerIconIsBoughtOnceShownAloneAndLeftForTheOriginalPlayer()
     {
         var game = Game.Load("Menu", () => PlayerPrefs.SetFloat("Lockets", 100f));
         var shop = Game.Get<Shop>("Shop");
@@ -210,6 +210,9 @@ public class JobTests
         Game.Wait(0.05f);
         Assert.EndsWith("shows PlayerIcon1", Game.Shown());
         Assert.Equal("70", Game.Text("LocketText"));
+        shop.BuyIcon2();
+        Game.Wait(0.05f);
+        Assert.EndsWith("shows PlayerIcon2", Game.Shown());
         shop.OriginalPlayer();
         Game.Wait(0.05f);
         Assert.EndsWith("shows Player", Game.Shown());
@@ -217,7 +220,7 @@ public class JobTests
         shop.BuyIcon1();
         Game.Wait(0.05f);
         Assert.EndsWith("shows PlayerIcon1", Game.Shown());
-        Assert.Equal(70f, game.Lockets);
+        Assert.Equal(30f, game.Lockets);
         Assert.Equal(1, PlayerPrefs.GetInt("Icon1"));
     }
 

@@ -1099,7 +1099,7 @@ public class PlayerController : MonoBehaviour
         PlayerPrefs.SetFloat("ActivePlayer", PlayerIconAmount);
         rend.enabled = true;
         MainPlayer.enabled = true;
-        PlayerIcons[0].SetActive(false);
+        foreach (GameObject icon in PlayerIcons) icon.SetActive(false);
         Debug.Log("imain player activate");
     }
 
@@ -1198,6 +1198,7 @@ public class PlayerController : MonoBehaviour
             Debug.Log("icon <= 9");
         }
 
+        foreach (GameObject icon in PlayerIcons) icon.SetActive(false);
         if (_Icon1)
         {
             PlayerIcons[0].SetActive(true);
