@@ -186,9 +186,10 @@ public class JobTests
     }
 
     [Fact]
-    public void AShopUpgradeCostsLocketsAddsAStarAndMakesThePowerUpLastLonger()
+    public void AShopUpgradeCostsLocketsAddsAStarAndMakesThePowerUpLastLongerAndOutlivesAGameOver()
     {
-        var game = Game.Load("Menu", () => PlayerPrefs.SetFloat("Lockets", 100f));
+        var game = Game.Load("Level1", () => PlayerPrefs.SetFloat("Lockets", 100f));
+        game.TimeToPlay();
         game.ShowShopMenuMainMenu();
         game.ShowUpgradescreen();
         Game.Get<Shop>("Shop").UpgradeMinime();
@@ -198,6 +199,17 @@ public class JobTests
         Assert.Equal("80", Game.Text("LocketText"));
         Assert.Equal(6f, Game.Get<PlayerController>("Player").MiniMeSec);
         Assert.Equal(6f, PlayerPrefs.GetFloat("MinimeupgradeSec"));
+
+        game.HideShopMenu();
+        game.HideStartMenu();
+        Game.Drop("BlockLevel1");
+        Game.Until(() => Game.Open("RestartMenu"));
+        game.RestartGame();
+        Game.Wait(0.05f);
+        Game.Get<GameManager>("GameController").ShowShopMenuMainMenu();
+        Game.Get<GameManager>("GameController").ShowUpgradescreen();
+        Assert.Equal("40", Game.Text("Minimeprice"));
+        Assert.True(Game.Open("MinimeStar1"));
     }
 
     [Fact]

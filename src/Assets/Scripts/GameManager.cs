@@ -530,6 +530,7 @@ public class GameManager : MonoBehaviour {
 			PlayerPrefs.SetFloat("BigMeUpgradesSave", BigMeupgrades);
 			PlayerPrefs.SetFloat("GunMeUpgradesSave", GunMeupgrades);
 			PlayerPrefs.SetFloat("BlockBreakUpgradesSave", BlockBreakupgrades);
+			_shopscript.SaveshopPrefs();
 
 
 			if (gameOver)
@@ -605,6 +606,7 @@ public class GameManager : MonoBehaviour {
 		PlayerPrefs.SetFloat("BigMeUpgradesSave", BigMeupgrades);
 		PlayerPrefs.SetFloat("GunMeUpgradesSave", GunMeupgrades);
 		PlayerPrefs.SetFloat("BlockBreakUpgradesSave", BlockBreakupgrades);
+		_shopscript.SaveshopPrefs();
 		ShowRestartMenu();
 
 		
