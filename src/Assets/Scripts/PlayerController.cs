@@ -1221,7 +1221,6 @@ public class PlayerController : MonoBehaviour
                     PlayerIconAmount = 2;
                     PlayerPrefs.SetFloat("ActivePlayer", PlayerIconAmount);
                     _shopscript.Icon2HasbeenBought();
-                    PlayerIcons[0].SetActive(false);
                     Debug.Log("icon 2 on");
 
                 }
