@@ -116,6 +116,21 @@ namespace StandIn
             return coroutine;
         }
 
+        // A coroutine started by its method's name, which StopCoroutine with that name stops.
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, string methodName)
+        {
+            var routine = (IEnumerator)owner.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(owner, null);
+            var coroutine = StartCoroutine(owner, routine);
+            coroutine.methodName = methodName;
+            return coroutine;
+        }
+
+        internal static void StopCoroutine(MonoBehaviour owner, string methodName)
+        {
+            foreach (var coroutine in coroutines)
+                if (coroutine.owner == owner && coroutine.methodName == methodName) coroutine.done = true;
+        }
+
         // Runs a coroutine to its next yield: null waits a frame, WaitForSeconds waits in scaled game time.
         static void Advance(Coroutine coroutine)
         {

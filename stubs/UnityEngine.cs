@@ -170,6 +170,8 @@ namespace UnityEngine
     {
         internal bool awoken, started;
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+        public Coroutine StartCoroutine(string methodName) => Engine.StartCoroutine(this, methodName);
+        public void StopCoroutine(string methodName) => Engine.StopCoroutine(this, methodName);
         public static void print(object message) => Debug.Log(message);
     }
 
@@ -177,6 +179,7 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
+        internal string methodName;
         internal int frame;
         internal float resumeAt;
         internal bool done;

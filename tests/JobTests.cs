@@ -152,6 +152,18 @@ public class JobTests
         Assert.EndsWith("shows Player", Game.Shown());
         Assert.False(Game.Open("MiniMeIcon"));
 
+        // MiniMe ends BigMe and BigMe ends MiniMe: the one ended leaves no shape and no timer behind.
+        Game.Drop("Bigme");
+        Game.Wait(0.5f);
+        Game.Drop("Minime");
+        Game.Wait(4.6f);
+        Assert.EndsWith("shows MiniMe1", Game.Shown());
+        Game.Drop("Bigme");
+        Game.Wait(0.6f);
+        Assert.EndsWith("shows BigMe1", Game.Shown());
+        Game.Wait(5f);
+        Assert.EndsWith("shows Player", Game.Shown());
+
         float score = game.score;
         Game.Drop("Gunme");
         var block = ObjectPoolManager.PullObject("BlockLevel1");
@@ -172,6 +184,13 @@ public class JobTests
         Assert.False(game.gameOver || Game.Open("LifeMenu"));
         Assert.True(game.score > score);
         Assert.True(Game.Open("BlockBreakerIcon"));
+
+        // The pool hands the same pickups out again: each pays its level's 5 again, not more.
+        score = game.score;
+        Game.Drop("Gunme");
+        Game.Drop("Blockbreaker");
+        Game.Wait(0.1f);
+        Assert.Equal(score + 5f + 5f, game.score, 3);
     }
 
     [Fact]

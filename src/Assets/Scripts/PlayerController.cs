@@ -266,6 +266,8 @@ public class PlayerController : MonoBehaviour
             if (BigMe)
             {
                 BigMe = false;
+                StopCoroutine("BigMeTime");
+                foreach (GameObject sprite in BigMeSprites) sprite.SetActive(false);
             }
             if (BlockBreakerDestroy)
             {
@@ -337,7 +339,8 @@ public class PlayerController : MonoBehaviour
                         Debug.Log("upgrade5");
                     }
           
-                StartCoroutine(MiniMeTime());
+                StopCoroutine("MiniMeTime");
+                StartCoroutine("MiniMeTime");
         }
 
         private IEnumerator MiniMeTime()
@@ -474,6 +477,8 @@ public class PlayerController : MonoBehaviour
         if (MiniMe)
         {
             MiniMe = false;
+            StopCoroutine("MiniMeTime");
+            foreach (GameObject sprite in MiniMeSprites) sprite.SetActive(false);
         }
         if (BlockBreakerDestroy)
         {
@@ -542,7 +547,8 @@ public class PlayerController : MonoBehaviour
         }
 
 
-        StartCoroutine(BigMeTime());
+        StopCoroutine("BigMeTime");
+        StartCoroutine("BigMeTime");
 
     }
 
@@ -726,7 +732,8 @@ public class PlayerController : MonoBehaviour
             GunMeSprites[0].SetActive(false);
 
         }
-        StartCoroutine(ShootMetime());
+        StopCoroutine("ShootMetime");
+        StartCoroutine("ShootMetime");
 
     }
 
@@ -909,7 +916,8 @@ public class PlayerController : MonoBehaviour
             PlayerIcons[7].SetActive(false);
             PlayerIcons[8].SetActive(false);
         ObjectPoolManager.PullObject("PurplePickUp").transform.position = gameObject.transform.position;
-        StartCoroutine(BlockBreakerTime());
+        StopCoroutine("BlockBreakerTime");
+        StartCoroutine("BlockBreakerTime");
         Debug.Log("block breaker time co routine");
 
     }
