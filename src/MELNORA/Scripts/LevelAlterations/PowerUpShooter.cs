@@ -55,32 +55,32 @@ public class PowerUpShooter : MonoBehaviour
             gameObject.SetActive(false);
             if (gameController.DifficultyLevel <= 5)
             {
-                scorevalue += 5;
+                scorevalue = 5;
                 Debug.Log("score is 30 level under 5");
             }
             else if (gameController.DifficultyLevel <= 10)
             {
-                scorevalue += 10;
+                scorevalue = 10;
                 Debug.Log("score is 50 level = 7");
             }
             else if (gameController.DifficultyLevel <= 15)
             {
-                scorevalue += 15;
+                scorevalue = 15;
                 Debug.Log("score is 80 level over 15");
             }
             else if (gameController.DifficultyLevel <= 20)
             {
-                scorevalue += 20;
+                scorevalue = 20;
                 Debug.Log("score is 80 level over 15");
             }
             else if (gameController.DifficultyLevel <= 25)
             {
-                scorevalue += 25;
+                scorevalue = 25;
                 Debug.Log("score is 80 level over 15");
             }
             else if (gameController.DifficultyLevel <= 30)
             {
-                scorevalue += 30;
+                scorevalue = 30;
                 Debug.Log("score is 80 level over 15");
             }
 
@@ -120,10 +120,10 @@ public class PowerUpShooter : MonoBehaviour
                 scorevalue = 30;
                 Debug.Log("score is 30 level under 5");
             }
-            if (gameController.DifficultyLevel == 7)
+            if (gameController.DifficultyLevel >= 5 && gameController.DifficultyLevel <= 15)
             {
                 scorevalue = 50;
-                Debug.Log("score is 50 level = 7");
+                Debug.Log("score is 50 level 5 to 15");
             }
             if (gameController.DifficultyLevel > 15)
             {
