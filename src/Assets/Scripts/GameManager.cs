@@ -215,7 +215,7 @@ public class GameManager : MonoBehaviour {
 			soundisOn = false;
 		}
 
-		if (_BGMusic.volume == 100)
+		if (_BGMusic.volume == 1)
 		{
 			Playsound.SetActive(true);
 			Mute.SetActive(false);
@@ -417,7 +417,7 @@ public class GameManager : MonoBehaviour {
     {
         if (gameOver)
         {
-			if (PlayerPrefs.GetFloat("HIGHSCORE") <= score)
+			if ((int)PlayerPrefs.GetFloat("HIGHSCORE") > score)
 			{
 				return;
 			}
@@ -661,13 +661,13 @@ public class GameManager : MonoBehaviour {
 
 	public void AddScore(int newScoreValue)
     {
-        score += newScoreValue;
-        Debug.Log("Added to score");
-
         if (gameOver)
         {
            return;
         }
+
+        score += newScoreValue;
+        Debug.Log("Added to score");
 
 
 
