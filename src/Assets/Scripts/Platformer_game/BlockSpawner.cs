@@ -256,7 +256,7 @@ public class BlockSpawner : MonoBehaviour
 
         if (Time.time >= UltimateGwaptimeToSpawn)
         {
-            UltimateGwaptimeToSpawn = Random.Range(UltimateGwapMin, UltimateGwapMax);
+            ultimateGwapTimebetweenwaves = Random.Range(UltimateGwapMin, UltimateGwapMax);
             SpawnUltimateGwap();
             UltimateGwaptimeToSpawn = Time.time + ultimateGwapTimebetweenwaves;
         }
