@@ -22,7 +22,7 @@ public static class Program
         Application.Quit();
     }
 
-    static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);
+    static bool Number(string text, out float value) => float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
 
     // wait S | hold AXIS VALUE | key NAME | click OBJECT METHOD [VALUE ...] | show
     public static string Run(string line)
@@ -31,11 +31,11 @@ public static class Program
         if (words.Length == 0) return "";
         switch (words[0])
         {
-            case "wait" when words.Length == 2:
-                Engine.RunSeconds(Number(words[1]));
+            case "wait" when words.Length == 2 && Number(words[1], out float seconds):
+                Engine.RunSeconds(seconds);
                 return "";
-            case "hold" when words.Length == 3:
-                Engine.SetAxis(words[1], Number(words[2]));
+            case "hold" when words.Length == 3 && Number(words[2], out float value):
+                Engine.SetAxis(words[1], value);
                 return "";
             case "key" when words.Length == 2:
                 Engine.PressKey(words[1]);
@@ -57,14 +57,18 @@ public static class Program
         {
             var method = behaviour.GetType().GetMethod(methodName);
             if (method == null || method.GetParameters().Length != values.Length) continue;
-            var arguments = method.GetParameters().Select((p, i) => Convert.ChangeType(values[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
             try
             {
+                var arguments = method.GetParameters().Select((p, i) => Convert.ChangeType(values[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
                 if (method.Invoke(behaviour, arguments) is IEnumerator routine) behaviour.StartCoroutine(routine);
             }
             catch (System.Reflection.TargetInvocationException e)
             {
                 UnityEngine.Debug.LogError(e.InnerException);
+            }
+            catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
+            {
+                return "cannot give " + string.Join(" ", values) + " to " + methodName + "\n";
             }
             return "";
         }
