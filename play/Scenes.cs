@@ -125,7 +125,6 @@ public static class Scenes
         blocks.GwapMinTime = blocks.GwapMin = 2f;
         blocks.GwapMaxTime = blocks.GwapMax = 5f;
         blocks.UltimateGwaptimeToSpawn = 20f;
-        blocks.ultimateGwapTimebetweenwaves = 30f;
         blocks.UltimateGwapMin = 20f;
         blocks.UltimateGwapMax = 40f;
 
