@@ -56,33 +56,33 @@ public class PowerUpSpawner : MonoBehaviour
             {
                 if (gameObject.tag == "LocketCurrency")
                 {
-                    GameObject GibV2 = ObjectPoolManager.PullObject("Lockets");
-                    GibV2.transform.position = SpawnPoints[i].position;
+                    GameObject PowerUp = ObjectPoolManager.PullObject("Lockets");
+                    PowerUp.transform.position = SpawnPoints[i].position;
                 }
                 else if (_gameControllers.DifficultyLevel <= _gameControllers.MiniMeLevel)
                 {
-                    GameObject GibV2 = ObjectPoolManager.PullObject("Minime");
-                    GibV2.transform.position = SpawnPoints[i].position;
+                    GameObject PowerUp = ObjectPoolManager.PullObject("Minime");
+                    PowerUp.transform.position = SpawnPoints[i].position;
                 }
                 else if (_gameControllers.DifficultyLevel <= _gameControllers.GunMeLevel)
                 {
-                    GameObject GibV2 = ObjectPoolManager.PullObject("Gunme");
-                    GibV2.transform.position = SpawnPoints[i].position;
+                    GameObject PowerUp = ObjectPoolManager.PullObject("Gunme");
+                    PowerUp.transform.position = SpawnPoints[i].position;
                 }
                 else if (_gameControllers.DifficultyLevel <= _gameControllers.BigMeLevel)
                 {
-                    GameObject GibV2 = ObjectPoolManager.PullObject("Bigme");
-                    GibV2.transform.position = SpawnPoints[i].position;
+                    GameObject PowerUp = ObjectPoolManager.PullObject("Bigme");
+                    PowerUp.transform.position = SpawnPoints[i].position;
                 }
                 else if (_gameControllers.DifficultyLevel <= _gameControllers.BlockBreakerLevel)
                 {
-                    GameObject GibV2 = ObjectPoolManager.PullObject("PowerUp");
-                    GibV2.transform.position = SpawnPoints[i].position;
+                    GameObject PowerUp = ObjectPoolManager.PullObject("PowerUp");
+                    PowerUp.transform.position = SpawnPoints[i].position;
                 }
                 else
                 {
-                    GameObject GibV2 = ObjectPoolManager.PullObject("PowerUp");
-                    GibV2.transform.position = SpawnPoints[i].position;
+                    GameObject PowerUp = ObjectPoolManager.PullObject("PowerUp");
+                    PowerUp.transform.position = SpawnPoints[i].position;
                     Debug.Log(" power up spawn");
                 }
             }
